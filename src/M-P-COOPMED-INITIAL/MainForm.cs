@@ -232,7 +232,7 @@ namespace M_P_COOPMED_INITIAL
             }
         }
         //前置数据传递接口共享数据保存，启动，关闭，对象调用
-        object FuncStorageComObj = Activator.CreateInstance(Type.GetTypeFromProgID("FuncStorage.FuncStorage"));
+        object FuncStorageComObj = new FuncStorage.FuncStorage();
 
         public MainForm()
         {
