@@ -16,8 +16,6 @@ namespace M_P_COOPMED_INITIAL
             // 打开数据库连接，供主窗体调用存储过程
             MainForm.con = new SqlConnection(ConfigurationManager.ConnectionStrings["COOPMED"].ConnectionString);
             MainForm.con.Open();
-            Application.EnableVisualStyles();
-            Application.SetCompatibleTextRenderingDefault(false);
             Application.Run(new MainForm());
         }
     }

@@ -92,12 +92,16 @@ namespace DevExpress.XtraEditors.Repository
         }
     }
 
-    public class RepositoryItemComboBox : RepositoryItemTextEdit
+    public class RepositoryItemButtonEdit : RepositoryItemTextEdit
     {
         public List<EditorButton> Buttons { get; } = new List<EditorButton>();
     }
 
-    public class RepositoryItemPopupContainerEdit : RepositoryItemComboBox
+    public class RepositoryItemComboBox : RepositoryItemButtonEdit
+    {
+    }
+
+    public class RepositoryItemPopupContainerEdit : RepositoryItemButtonEdit
     {
         private PopupContainerControl popupControl;
 

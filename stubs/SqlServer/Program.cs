@@ -21,7 +21,7 @@ foreach (string script in args.Skip(1))
         if (create.Success)
         {
             string[] parameters = Regex.Matches(create.Groups[2].Value, @"@\w+").Select(m => m.Value).ToArray();
-            procedures[create.Groups[1].Value] = new Procedure(create.Groups[1].Value, parameters, create.Groups[3].Value.Trim());
+            procedures[create.Groups[1].Value] = new Procedure(parameters, create.Groups[3].Value.Trim());
         }
         else if (batch.Trim().Length > 0)
         {
@@ -119,4 +119,4 @@ byte[] Call(byte[] message)
     }
 }
 
-record Procedure(string Name, string[] Parameters, string Body);
+record Procedure(string[] Parameters, string Body);
