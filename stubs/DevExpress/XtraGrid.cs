@@ -157,12 +157,24 @@ namespace DevExpress.XtraGrid.Views.Grid
             {
                 gridControl.Grid.Columns.Add(new DataGridViewTextBoxColumn
                 {
+                    CellTemplate = new TextEditCell(),
                     Name = column.Name,
                     DataPropertyName = column.FieldName,
                     HeaderText = column.Caption,
                     ReadOnly = !column.OptionsColumn.AllowEdit,
                     Tag = column
                 });
+            }
+        }
+
+        /// <summary>如 DevExpress 的文本编辑器：清空的单元格提交为空值</summary>
+        private class TextEditCell : DataGridViewTextBoxCell
+        {
+            public override object ParseFormattedValue(object formattedValue, DataGridViewCellStyle cellStyle,
+                TypeConverter formattedValueTypeConverter, TypeConverter valueTypeConverter)
+            {
+                return "".Equals(formattedValue) ? DBNull.Value
+                    : base.ParseFormattedValue(formattedValue, cellStyle, formattedValueTypeConverter, valueTypeConverter);
             }
         }
 
