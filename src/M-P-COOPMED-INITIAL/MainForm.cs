@@ -272,8 +272,6 @@ namespace M_P_COOPMED_INITIAL
                 }
                 else if (dr == DialogResult.Cancel)
                 {
-                    btn_store.Enabled = false;
-                    btn_refresh.Enabled = false;
                     return;
                 }
             }
@@ -310,7 +308,8 @@ namespace M_P_COOPMED_INITIAL
                 grv_info.SetRowCellValue(grv_info.FocusedRowHandle, "录入人", strManagerName);
                 grv_info.SetRowCellValue(grv_info.FocusedRowHandle, "录入时间", DateTime.Now.ToLocalTime());
                 decimal a = decimal.Parse(grv_info.GetRowCellValue(grv_info.FocusedRowHandle, "家庭帐户余额").ToString());
-                decimal b = decimal.Parse(grv_info.GetRowCellValue(grv_info.FocusedRowHandle, "初始余额").ToString());
+                decimal b;  //清空初始余额时按0计
+                decimal.TryParse(grv_info.GetRowCellValue(grv_info.FocusedRowHandle, "初始余额").ToString(), out b);
                 grv_info.SetRowCellValue(grv_info.FocusedRowHandle, "当前余额",
                     decimal.Add(a, b));
                 btn_cancel.Enabled = true;

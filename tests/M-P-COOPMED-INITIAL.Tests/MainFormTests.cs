@@ -105,6 +105,8 @@ namespace M_P_COOPMED_INITIAL.Tests
             Assert.Equal(50m, decimal.Parse(window.Column("当前余额")[row]));
             Assert.True(window.Button("保存(&S)").Enabled);
             Assert.True(window.Button("取消(&C)").Enabled);
+            window.EnterInitialBalance("1003", "");
+            Assert.Equal(20m, decimal.Parse(window.Column("当前余额")[row]));
             window.Form.Dispose();
         }
 
@@ -170,6 +172,8 @@ namespace M_P_COOPMED_INITIAL.Tests
             window.Answer("Cancel");
             window.Click("退出(&Q)");
             Assert.False(window.Form.IsDisposed);
+            Assert.True(window.Button("保存(&S)").Enabled);
+            Assert.True(window.Button("刷新(&R)").Enabled);
 
             window.EnterInitialBalance("1007", "2");
             window.Answer("No");
