@@ -200,18 +200,16 @@ namespace M_P_COOPMED_INITIAL
                     //设置参数信息
                     #region 更新条件
                     string medcodestr = dri["医疗证号"].ToString();
-                    string managerName = strManagerName;
-                    string managerNo = strManagerNo;
-                    decimal dccc = decimal.Parse(dri["当前余额"].ToString());
-                    DateTime cccs = DateTime.Parse(dri["录入时间"].ToString());
+                    decimal homeAccountInit = decimal.Parse(dri["当前余额"].ToString());
+                    DateTime initTime = DateTime.Parse(dri["录入时间"].ToString());
                     #endregion
                     try
                     {
                         sqlCommand.Parameters.Add("@MedNo", SqlDbType.VarChar, 30).Value = medcodestr;
-                        sqlCommand.Parameters.Add("@ManagerNo", SqlDbType.VarChar, 12).Value = managerNo;
-                        sqlCommand.Parameters.Add("@ManagerName", SqlDbType.VarChar, 50).Value = managerName;
-                        sqlCommand.Parameters.Add("@InitTime", SqlDbType.DateTime).Value = cccs;
-                        sqlCommand.Parameters.Add("@HomeAccountInit", SqlDbType.Money).Value = dccc;
+                        sqlCommand.Parameters.Add("@ManagerNo", SqlDbType.VarChar, 12).Value = strManagerNo;
+                        sqlCommand.Parameters.Add("@ManagerName", SqlDbType.VarChar, 50).Value = strManagerName;
+                        sqlCommand.Parameters.Add("@InitTime", SqlDbType.DateTime).Value = initTime;
+                        sqlCommand.Parameters.Add("@HomeAccountInit", SqlDbType.Money).Value = homeAccountInit;
                         //更新数据库
                         sqlCommand.ExecuteNonQuery();
                     }
@@ -336,12 +334,10 @@ namespace M_P_COOPMED_INITIAL
 
         private void gridView1_DoubleClick(object sender, EventArgs e)
         {
-            string strAreaName = "";
             GridHitInfo hitinfo = gridView1.CalcHitInfo(gridControl1.PointToClient(MousePosition));
             if (hitinfo.InRow)
             {
-                strAreaName = gridView1.GetDataRow(hitinfo.RowHandle)["区划名称"].ToString();
-                barEditItem1.EditValue = strAreaName;
+                barEditItem1.EditValue = gridView1.GetDataRow(hitinfo.RowHandle)["区划名称"].ToString();
             }
             popupContainerControl1.OwnerEdit.ClosePopup();
         }
@@ -363,10 +359,8 @@ namespace M_P_COOPMED_INITIAL
 
         private void tbx_py_EditValueChanged(object sender, EventArgs e)
         {
-            string strContent = "";
-            strContent = tbx_py.Text;          
             SqlCommand sqlqu = getCommand("proc_queryAreaByPy");
-            sqlqu.Parameters.Add("@Py", SqlDbType.VarChar).Value = strContent;
+            sqlqu.Parameters.Add("@Py", SqlDbType.VarChar).Value = tbx_py.Text;
             try
             {
                 SqlDataAdapter sqlDataAdapter = new SqlDataAdapter(sqlqu);
